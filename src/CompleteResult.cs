@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using Ixvera.Proglibs.Ipc2;
+using System.Text;
+
+namespace Ixvera.IFace.PrintI
+{
+    /// <summary>
+    /// Result of a completed job, holding an optional list of consumable usage entries.
+    /// </summary>
+    public class CompleteResult
+    {
+        public bool HasConsumables 
+        {
+            get { return Consumables != null; }
+        }
+
+        /// <summary>
+        /// Null means absent and is encoded with a false presence flag, distinct from an empty
+        /// list.
+        /// </summary>
+        public List<ConsumableEntry> Consumables { get; set; } // optional
+
+        public CompleteResult()
+        {
+        }
+
+        /// <summary>
+        /// Copy constructor: duplicates the list and each entry through the ConsumableEntry copy
+        /// constructor, so the copy shares no list with the original.
+        /// </summary>
+        public CompleteResult(CompleteResult orig)
+        {
+            if (orig.Consumables != null)
+            {
+                Consumables = new List<ConsumableEntry>(orig.Consumables.Count);
+                foreach (var elmntOptList in orig.Consumables)
+                {
+                    var elmntOpt = new ConsumableEntry(elmntOptList);
+                    Consumables.Add(elmntOpt);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hashes the list reference rather than its contents, so two instances that compare equal
+        /// with == can still return different hash codes.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            var ret = 0;
+            if (Consumables != null)
+            {
+                ret = ret ^ Consumables.GetHashCode();
+            }
+            return ret;
+        }
+
+        public override bool Equals(object obj)
+        {
+            // Delegates to ==, which compares the lists element by element.
+            return obj is CompleteResult && this == (CompleteResult)obj;
+        }
+
+        public static bool operator ==(CompleteResult lhs, CompleteResult rhs)
+        {
+            // Covers the same instance and both null before any member access.
+            if (object.ReferenceEquals(lhs, rhs))
+            {
+                return true;
+            }
+            if (((object)lhs == null) || ((object)rhs == null))
+            {
+                return false;
+            }
+            var ret = true;
+            // Both lists must be absent or both present; absent never equals empty.
+            ret &= (lhs.Consumables == null && rhs.Consumables == null) || (lhs.Consumables != null && rhs.Consumables != null);
+            if (ret && lhs.Consumables != null)
+            {
+                ret &= lhs.Consumables.Count == rhs.Consumables.Count;
+                // Compares entries in order with ConsumableEntry ==, stopping at the first
+                // mismatch; counts were already checked equal.
+                for (var i = 0; ret && i < lhs.Consumables.Count; ret &= lhs.Consumables[i] == rhs.Consumables[i], ++i){}
+            }
+            return ret;
+        }
+
+        public static bool operator !=(CompleteResult lhs, CompleteResult rhs)
+        {
+            return !(lhs == rhs);
+        }
+        public override string ToString()
+		{
+            var str = new StringBuilder();
+            str.Append("CompleteResult");
+            if (Consumables != null) 
+            {
+                str.Append("; consumables=");
+                // List.ToString prints the type name, not the entries.
+                str.Append(Consumables.ToString());
+            } 
+            else
+            {
+                str.Append("; consumables='none'");
+            }
+            return str.ToString();
+		}
+    }
+}

@@ -1,0 +1,12 @@
+namespace Ixvera.IFace.PrintI
+{
+    /// <summary>
+    /// Whether tab sheets count toward the page set.
+    /// </summary>
+    public enum TabType
+    {
+          None
+        , Inclusive
+        , Exclusive
+    }
+}

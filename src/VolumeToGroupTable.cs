@@ -1,0 +1,12 @@
+namespace Ixvera.IFace.PrintI
+{
+    /// <summary>
+    /// Grouping table chosen by volume.
+    /// </summary>
+    public enum VolumeToGroupTable
+    {
+          StandardGroup
+        , LinearGroup
+        , VolumeGroup
+    }
+}
