@@ -1,4 +1,3 @@
-using Ipc;
 
 namespace Ixvera.IFace.PrintI
 {

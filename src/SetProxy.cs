@@ -143,12 +143,18 @@ namespace Ixvera.IFace.PrintI
             // This call returns a sheet, so a lost connection, shown by a null reply, cannot be
             // tolerated here.
             Dus.Assert(res != null, "The connection was lost unexpectedly during method call but 'Set.OpenSheet' has a return value or out params!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_Win32\\interfaces\\InterMediates\\printi.ifcodegen\\generated\\cs2\\printi\\csharp2\\src\\SetProxy.cs", 138, "OpenSheet");
-            ISheet returnValue = SheetMarshaller.Decode(res.Reader, mConnectionHandler, mBrokers);
-            mConnectionHandler.Free(res);
-            // Holds the monitor and the proxy until the reply is decoded and freed.
-            GC.KeepAlive(monitor);
-            GC.KeepAlive(this);
-            return returnValue;
+            // The reply is freed even if decoding throws.
+            try
+            {
+                return SheetMarshaller.Decode(res.Reader, mConnectionHandler, mBrokers);
+            }
+            finally
+            {
+                mConnectionHandler.Free(res);
+                // Holds the monitor and the proxy until the reply is decoded and freed.
+                GC.KeepAlive(monitor);
+                GC.KeepAlive(this);
+            }
         }
         public void Close(IProgressMonitor monitor, SetDelimiter delimiter, StackEject ejectStack)
         {

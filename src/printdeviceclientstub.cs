@@ -1,10 +1,7 @@
 namespace Ixvera.IFace.PrintI
 {
     using Ixvera.Proglibs.Ipc2;       
-    using EngineSettings;
-    using RenderObjects;
     using Ixvera.Proglibs.Dus;
-    using DeviceControl;
 
 
     /// <summary>

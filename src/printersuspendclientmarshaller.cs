@@ -3,10 +3,7 @@ namespace Ixvera.IFace.PrintI
     using System.IO;
     
     using Ixvera.Proglibs.Ipc2;
-    using EngineSettings;
-    using RenderObjects;
     using Ixvera.Proglibs.Dus;
-    using DeviceControl;
 
 
     /// <summary> Marshaller for IPrinterSuspendClient interface. </summary>

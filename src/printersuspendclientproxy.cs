@@ -4,10 +4,7 @@ namespace Ixvera.IFace.PrintI
     using  System.Collections.Generic;    
     
     using Ixvera.Proglibs.Ipc2;
-    using EngineSettings;
-    using RenderObjects;
     using Ixvera.Proglibs.Dus;
-    using DeviceControl;
 
 
 
