@@ -65,27 +65,25 @@ namespace Ixvera.IFace.PrintI
         }
         
         /// <summary>
-        /// Hashes the list references, not their contents, while == compares the contents. Two
-        /// equal instances holding distinct lists will usually hash differently, so do not rely on
-        /// this type as a dictionary key.
+        /// Hashes each list by its Count, as SetAttributes does, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
             int hash = 0;
             if (null != C) {
-                hash ^= C.GetHashCode();
+                hash ^= C.Count.GetHashCode();
             }
             
             if (null != M) {
-                hash ^= M.GetHashCode();
+                hash ^= M.Count.GetHashCode();
             }
             
             if (null != Y) {
-                hash ^= Y.GetHashCode();
+                hash ^= Y.Count.GetHashCode();
             }
             
             if (null != K) {
-                hash ^= K.GetHashCode();
+                hash ^= K.Count.GetHashCode();
             }
             
             return hash;

@@ -43,15 +43,14 @@ namespace Ixvera.IFace.PrintI
         }
 
         /// <summary>
-        /// Hashes the list reference rather than its contents, so two instances that compare equal
-        /// with == can still return different hash codes.
+        /// Hashes the list by its Count, as SetAttributes does, so equal instances hash alike.
         /// </summary>
         public override int GetHashCode()
         {
             var ret = 0;
             if (Consumables != null)
             {
-                ret = ret ^ Consumables.GetHashCode();
+                ret = ret ^ Consumables.Count.GetHashCode();
             }
             return ret;
         }

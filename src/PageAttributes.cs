@@ -69,8 +69,8 @@ namespace Ixvera.IFace.PrintI
         }
         
         /// <summary>
-        /// XOR of the member hashes, with null members skipped. Equal objects get equal hashes only
-        /// because PageCurves is skipped when null and otherwise hashed by its own GetHashCode.
+        /// XOR of the member hashes, with null members skipped. PageCurves hashes by its list
+        /// lengths, so equal objects get equal hashes.
         /// </summary>
         public override int GetHashCode()
         {
