@@ -288,12 +288,17 @@ namespace Ixvera.Proglibs.Ipc2
       }
     }
 
-    /// <summary>A request that fails on this side ends the connection, so its caller is not left waiting.</summary>
+    /// <summary>
+    /// Runs a request if the stub's LogCall allows it (a refused call gets an empty reply). A
+    /// request that fails on this side ends the connection, so its caller is not left waiting.
+    /// </summary>
     private void Dispatch(int call, ByteStream request)
     {
       try
       {
-        ByteStream reply = GetStub(IntMarshaller.Decode(request.Reader, this)).Receive(request, this);
+        IStub stub = GetStub(IntMarshaller.Decode(request.Reader, this));
+        int methodId = BitConverter.ToInt32(request.ToArray(), 5);
+        ByteStream reply = stub.LogCall(methodId) ? stub.Receive(request, this) : Allocate(0);
         Write(call, true, reply.ToArray());
         Free(reply);
       }
