@@ -266,7 +266,7 @@ namespace Ixvera.Proglibs.Ipc2
           int length = reader.ReadInt32();
           int call = reader.ReadInt32();
           bool isReply = reader.ReadBoolean();
-          var data = new ByteStream(new MemoryStream(reader.ReadBytes(length)));
+          byte[] payload = reader.ReadBytes(length);
           if (isReply)
           {
             TaskCompletionSource<ByteStream> waiter;
@@ -274,11 +274,11 @@ namespace Ixvera.Proglibs.Ipc2
             {
               mPending.Remove(call, out waiter);
             }
-            waiter?.TrySetResult(data);
+            waiter?.TrySetResult(new ByteStream(new MemoryStream(payload)));
           }
           else
           {
-            new Thread(() => Dispatch(call, data)) { IsBackground = true }.Start();
+            new Thread(() => Dispatch(call, payload)) { IsBackground = true }.Start();
           }
         }
       }
@@ -292,12 +292,13 @@ namespace Ixvera.Proglibs.Ipc2
     /// Runs a request if the stub's LogCall allows it (a refused call gets an empty reply). A
     /// request that fails on this side ends the connection, so its caller is not left waiting.
     /// </summary>
-    private void Dispatch(int call, ByteStream request)
+    private void Dispatch(int call, byte[] payload)
     {
       try
       {
+        var request = new ByteStream(new MemoryStream(payload));
         IStub stub = GetStub(IntMarshaller.Decode(request.Reader, this));
-        int methodId = BitConverter.ToInt32(request.ToArray(), 5);
+        int methodId = BitConverter.ToInt32(payload, 5);
         ByteStream reply = stub.LogCall(methodId) ? stub.Receive(request, this) : Allocate(0);
         Write(call, true, reply.ToArray());
         Free(reply);

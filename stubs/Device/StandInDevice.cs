@@ -41,6 +41,8 @@ namespace StandIns
       client.ReconditionActionListChanged(mActions);
     }
 
+    private void NotifySuspendClients(Action<IPrinterSuspendClient> call) { mSuspendClients.ToList().ForEach(call); }
+
     public void UnregisterSuspendClient(IPrinterSuspendClient client) { mSuspendClients.Remove(client); }
 
     /// <summary>Replaces both lists and sends them, in full, to every suspend client.</summary>
@@ -48,14 +50,14 @@ namespace StandIns
     {
       mContradictions = contradictions;
       mActions = actions;
-      mSuspendClients.ToList().ForEach(c => c.RuntimeContradictionListChanged(mContradictions));
-      mSuspendClients.ToList().ForEach(c => c.ReconditionActionListChanged(mActions));
+      NotifySuspendClients(c => c.RuntimeContradictionListChanged(mContradictions));
+      NotifySuspendClients(c => c.ReconditionActionListChanged(mActions));
     }
 
     public void ResetReconditionAction(ReconditionActionType action)
     {
       mActions.Remove(mActions.Find(a => a.ReconditionAction_ == action));
-      mSuspendClients.ToList().ForEach(c => c.ReconditionActionListChanged(mActions));
+      NotifySuspendClients(c => c.ReconditionActionListChanged(mActions));
     }
 
     public ISet OpenSet(IProgressMonitor monitor, SetAttributes attributes)
