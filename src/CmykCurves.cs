@@ -155,17 +155,13 @@ namespace Ixvera.IFace.PrintI
             return !(lhs == rhs);
         }
         
-        /// <summary>
-        /// List&lt;int&gt;.ToString prints the type name, not the elements, so curve values do not
-        /// show up in this text.
-        /// </summary>
         public override string ToString()
         {
             System.Text.StringBuilder s = new System.Text.StringBuilder();
             s.Append("CmykCurves");
             if (null != C) {
                 s.Append("; c=");
-                s.Append(C.ToString());
+                s.Append("[" + string.Join(", ", C) + "]");
             }
             else
             {
@@ -173,7 +169,7 @@ namespace Ixvera.IFace.PrintI
             }
             if (null != M) {
                 s.Append("; m=");
-                s.Append(M.ToString());
+                s.Append("[" + string.Join(", ", M) + "]");
             }
             else
             {
@@ -181,7 +177,7 @@ namespace Ixvera.IFace.PrintI
             }
             if (null != Y) {
                 s.Append("; y=");
-                s.Append(Y.ToString());
+                s.Append("[" + string.Join(", ", Y) + "]");
             }
             else
             {
@@ -189,7 +185,7 @@ namespace Ixvera.IFace.PrintI
             }
             if (null != K) {
                 s.Append("; k=");
-                s.Append(K.ToString());
+                s.Append("[" + string.Join(", ", K) + "]");
             }
             else
             {

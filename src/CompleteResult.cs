@@ -96,8 +96,7 @@ namespace Ixvera.IFace.PrintI
             if (Consumables != null) 
             {
                 str.Append("; consumables=");
-                // List.ToString prints the type name, not the entries.
-                str.Append(Consumables.ToString());
+                str.Append("[" + string.Join(", ", Consumables) + "]");
             } 
             else
             {

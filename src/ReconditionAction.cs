@@ -87,8 +87,7 @@ namespace Ixvera.IFace.PrintI {
       builder.Append(ReconditionAction_.ToString());
       if(SheetsToRemoveFromLocations != null) {
         builder.Append("; sheets_to_remove_from_locations=");
-        // List<T>.ToString gives the type name, not the elements.
-        builder.Append(SheetsToRemoveFromLocations.ToString());
+        builder.Append("[" + string.Join(", ", SheetsToRemoveFromLocations) + "]");
       } else {
         builder.Append("; sheets_to_remove_from_locations='none'");
       }

@@ -537,9 +537,7 @@ namespace Ixvera.IFace.PrintI
 			if(this.MediaForecast != null)
 			{
 				result.Append("; media_forecast=");
-				// List<T>.ToString returns the type name, so the forecast entries themselves do
-				// not appear in this text.
-				result.Append(this.MediaForecast.ToString());
+				result.Append("[" + string.Join(", ", this.MediaForecast) + "]");
 			}
 			else
 			{
@@ -548,7 +546,7 @@ namespace Ixvera.IFace.PrintI
 			if(this.MediaForecastIds != null)
 			{
 				result.Append("; media_forecast_ids=");
-				result.Append(this.MediaForecastIds.ToString());
+				result.Append("[" + string.Join(", ", this.MediaForecastIds) + "]");
 			}
 			else
 			{

@@ -304,8 +304,7 @@ namespace Ixvera.IFace.PrintI
       if (this.InputTrays != null)
       {
         buffer.Append("; input_trays=");
-        // List<int>.ToString prints the type name, not the tray numbers.
-        buffer.Append(this.InputTrays.ToString());
+        buffer.Append("[" + string.Join(", ", this.InputTrays) + "]");
       }
       else
       {
