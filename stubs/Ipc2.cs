@@ -321,11 +321,10 @@ namespace Ixvera.Proglibs.Ipc2
 
     private readonly List<ConnectionHandler> mConnections = new List<ConnectionHandler>();
     private TcpListener mListener;
-    private string mProtocolChksum;
 
+    /// <summary>Not compared here: the connect message's version check guards the protocol.</summary>
     public void SetProtocolChksum(string chksum)
     {
-      mProtocolChksum = chksum;
     }
 
     public void RegisterServerImpl(string connectName, bool allowRemote, Type type, object instance,
