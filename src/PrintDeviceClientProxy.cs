@@ -65,10 +65,10 @@ namespace Ixvera.IFace.PrintI
             if (mConnectionHandler.IsConnected) {
                 // Request layout is stub id, module id, function id 7 (remove reference), then the
                 // count. The stub reads the count and lowers its own count by that amount.
-                ByteStream bytestream = mConnectionHandler.Allocate(7 + 2 + 4); // Module + StubId + FunctionId + reference count
+                ByteStream bytestream = mConnectionHandler.Allocate(4 + 1 + 4 + 4); // StubId + Module + FunctionId + reference count
                 IntMarshaller.Encode(bytestream.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(bytestream.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(bytestream.Writer, 7, mConnectionHandler);
+                IntMarshaller.Encode(bytestream.Writer, (int)FunctionID.PRINTDEVICECLIENT__REMOVE_REF, mConnectionHandler);
                 IntMarshaller.Encode(bytestream.Writer, mReferenceCount, mConnectionHandler);
                 // The release waits for a reply, so the stub count has dropped before the proxy is
                 // removed.
@@ -100,13 +100,13 @@ namespace Ixvera.IFace.PrintI
         /// </summary>
         public void Connected()
         {
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             // The payload is only the header, because this notification carries no arguments.
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 8, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTDEVICECLIENT_CONNECTED, mConnectionHandler);
             // The reply is empty, but it is freed so the connection's buffer is returned.
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
             mConnectionHandler.Free(funcreplyData);
@@ -122,12 +122,12 @@ namespace Ixvera.IFace.PrintI
         /// </summary>
         public void Disconnected()
         {
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 9, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTDEVICECLIENT_DISCONNECTED, mConnectionHandler);
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
             mConnectionHandler.Free(funcreplyData);
             // Make sure that we stay alive...
@@ -141,12 +141,12 @@ namespace Ixvera.IFace.PrintI
         /// </summary>
         public void Obstructed()
         {
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 10, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTDEVICECLIENT_OBSTRUCTED, mConnectionHandler);
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
             mConnectionHandler.Free(funcreplyData);
             // Make sure that we stay alive...
@@ -160,12 +160,12 @@ namespace Ixvera.IFace.PrintI
         /// </summary>
         public void ObstructionResolved()
         {
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 11, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTDEVICECLIENT_OBSTRUCTION_RESOLVED, mConnectionHandler);
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
             mConnectionHandler.Free(funcreplyData);
             // Make sure that we stay alive...
@@ -179,12 +179,12 @@ namespace Ixvera.IFace.PrintI
         /// </summary>
         public void ProcessingSuspended()
         {
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 12, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTDEVICECLIENT_PROCESSING_SUSPENDED, mConnectionHandler);
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
             mConnectionHandler.Free(funcreplyData);
             // Make sure that we stay alive...
@@ -198,12 +198,12 @@ namespace Ixvera.IFace.PrintI
         /// </summary>
         public void ProcessingStarted()
         {
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 13, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTDEVICECLIENT_PROCESSING_STARTED, mConnectionHandler);
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
             mConnectionHandler.Free(funcreplyData);
             // Make sure that we stay alive...
@@ -217,12 +217,12 @@ namespace Ixvera.IFace.PrintI
         /// </summary>
         public void RevokeRequired()
         {
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 14, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTDEVICECLIENT_REVOKE_REQUIRED, mConnectionHandler);
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
             mConnectionHandler.Free(funcreplyData);
             // Make sure that we stay alive...

@@ -93,7 +93,7 @@ namespace Ixvera.IFace.PrintI
       ByteStream toSendConnect = lPrimusCH.Allocate( 4 + 1 + 4 );
       IntMarshaller.Encode( toSendConnect.Writer, 0, lPrimusCH );
       ByteMarshaller.Encode( toSendConnect.Writer, 0, lPrimusCH );
-      IntMarshaller.Encode( toSendConnect.Writer, 0, lPrimusCH );
+      IntMarshaller.Encode( toSendConnect.Writer, (int)FunctionID.PRINTDEVICE__CONNECT, lPrimusCH );
       ByteStream lReceivedBytes = lPrimusCH.Send(
         toSendConnect, true);
 

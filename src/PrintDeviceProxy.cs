@@ -50,7 +50,7 @@ namespace Ixvera.IFace.PrintI
         ByteStream toSend = mConnectionHandler.Allocate( 4 + 1 + 4 + 4 );
         IntMarshaller.Encode( toSend.Writer, StubId, mConnectionHandler );
         ByteMarshaller.Encode( toSend.Writer, mModuleId, mConnectionHandler );
-        IntMarshaller.Encode( toSend.Writer, 1, mConnectionHandler );
+        IntMarshaller.Encode( toSend.Writer, (int)FunctionID.PRINTDEVICE__REMOVE_REF, mConnectionHandler );
         IntMarshaller.Encode( toSend.Writer, mReferenceCount, mConnectionHandler );
 
         ByteStream lData = mConnectionHandler.Send( toSend, true );

@@ -74,7 +74,7 @@ namespace Ixvera.IFace.PrintI
                 var msg = mConnectionHandler.Allocate(13);
             IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(msg.Writer, 18, mConnectionHandler); /// function id of Printer::_Release()
+            IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER__REMOVE_REF, mConnectionHandler);
             // Sends the accumulated count rather than 1, so for example a proxy decoded three
             // times releases 3 references in one message.
             IntMarshaller.Encode(msg.Writer, mReferenceCount, mConnectionHandler);
@@ -115,7 +115,7 @@ namespace Ixvera.IFace.PrintI
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
                 // Function ids must match the stub's FunctionID values; the two sides use them to
                 // pick the same method.
-                IntMarshaller.Encode(msg.Writer, 19, mConnectionHandler); /// function id of Printer::OpenSet()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_OPEN_SET, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
                 SetAttributesMarshaller.Encode(msg.Writer, attributes, mConnectionHandler, mBrokers);
             var res = mConnectionHandler.Send(msg, true);
@@ -141,7 +141,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 20, mConnectionHandler); /// function id of Printer::RevokeAll()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_REVOKE_ALL, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
             var res = mConnectionHandler.Send(msg, true);
             mConnectionHandler.Free(res);
@@ -184,7 +184,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 21, mConnectionHandler); /// function id of Printer::CancelLastSet()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_CANCEL_LAST_SET, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
                 BoolMarshaller.Encode(msg.Writer, jobDeleted, mConnectionHandler);
             var res = mConnectionHandler.Send(msg, true);
@@ -203,7 +203,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 22, mConnectionHandler); /// function id of Printer::CancelAll()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_CANCEL_ALL, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
             var res = mConnectionHandler.Send(msg, true);
             mConnectionHandler.Free(res);
@@ -219,7 +219,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 23, mConnectionHandler); /// function id of Printer::ClearOutput()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_CLEAR_OUTPUT, mConnectionHandler);
                 // Arguments are encoded in parameter order; the stub decodes the location first,
                 // then the monitor.
                 StringMarshaller.Encode(msg.Writer, location, mConnectionHandler);
@@ -241,7 +241,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 24, mConnectionHandler); /// function id of Printer::Pause()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_PAUSE, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
                 BoolMarshaller.Encode(msg.Writer, cleanupQueue, mConnectionHandler);
                 PauseReasonMarshaller.Encode(msg.Writer, reason, mConnectionHandler);
@@ -261,7 +261,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 25, mConnectionHandler); /// function id of Printer::Resume()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_RESUME, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
                 PauseReasonMarshaller.Encode(msg.Writer, reason, mConnectionHandler);
             var res = mConnectionHandler.Send(msg, true);
@@ -277,7 +277,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 26, mConnectionHandler); /// function id of Printer::HoldOnCopySetRequested()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_HOLD_ON_COPY_SET_REQUESTED, mConnectionHandler);
             var res = mConnectionHandler.Send(msg, true);
             mConnectionHandler.Free(res);
             GC.KeepAlive(this);
@@ -289,7 +289,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 27, mConnectionHandler); /// function id of Printer::ForceCloseEngineJobRequested()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_FORCE_CLOSE_ENGINE_JOB_REQUESTED, mConnectionHandler);
             var res = mConnectionHandler.Send(msg, true);
             mConnectionHandler.Free(res);
             GC.KeepAlive(this);
@@ -305,7 +305,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 28, mConnectionHandler); /// function id of Printer::ConfirmConnected()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_CONFIRMCONNECTED, mConnectionHandler);
             var res = mConnectionHandler.Send(msg, true);
             mConnectionHandler.Free(res);
             GC.KeepAlive(this);
@@ -321,7 +321,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 29, mConnectionHandler); /// function id of Printer::ConfirmDisconnected()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.PRINTER_CONFIRMDISCONNECTED, mConnectionHandler);
             var res = mConnectionHandler.Send(msg, true);
             mConnectionHandler.Free(res);
             GC.KeepAlive(this);

@@ -66,10 +66,10 @@ namespace Ixvera.IFace.PrintI
             if (mConnectionHandler.IsConnected) {
                 // Function id 15 is this interface's remove-reference id, which is different from
                 // the device client's 7.
-                ByteStream bytestream = mConnectionHandler.Allocate(7 + 2 + 4); // Module + StubId + FunctionId + reference count
+                ByteStream bytestream = mConnectionHandler.Allocate(4 + 1 + 4 + 4); // StubId + Module + FunctionId + reference count
                 IntMarshaller.Encode(bytestream.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(bytestream.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(bytestream.Writer, 15, mConnectionHandler);
+                IntMarshaller.Encode(bytestream.Writer, (int)FunctionID.PRINTERSUSPENDCLIENT__REMOVE_REF, mConnectionHandler);
                 IntMarshaller.Encode(bytestream.Writer, mReferenceCount, mConnectionHandler);
                 ByteStream replyData = mConnectionHandler.Send(bytestream, true);
                 mConnectionHandler.Free(replyData);
@@ -97,7 +97,7 @@ namespace Ixvera.IFace.PrintI
         public void RuntimeContradictionListChanged(List<RuntimeContradiction> runtimeContradictions)
         {
             // Initialize funcBufSize with portion that is always present
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             // Calculate size for parameter runtimeContradictions
             funcBufSize += RuntimeContradictionListMarshaller.SizeOf(runtimeContradictions);
@@ -105,7 +105,7 @@ namespace Ixvera.IFace.PrintI
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 16, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTERSUSPENDCLIENT_RUNTIME_CONTRADICTION_LIST_CHANGED, mConnectionHandler);
             // The list is written after the header, in the order the stub decodes it.
             RuntimeContradictionListMarshaller.Encode(funcbytestream.Writer, runtimeContradictions, mConnectionHandler, mBrokers);
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
@@ -122,7 +122,7 @@ namespace Ixvera.IFace.PrintI
         public void ReconditionActionListChanged(List<ReconditionAction> reconditionActions)
         {
             // Initialize funcBufSize with portion that is always present
-            int funcBufSize = 7 + 2;
+            int funcBufSize = 4 + 1 + 4;
 
             // Calculate size for parameter reconditionActions
             funcBufSize += ReconditionActionListMarshaller.SizeOf(reconditionActions);
@@ -130,7 +130,7 @@ namespace Ixvera.IFace.PrintI
             ByteStream funcbytestream = mConnectionHandler.Allocate(funcBufSize);
             IntMarshaller.Encode(funcbytestream.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(funcbytestream.Writer, mModuleId, mConnectionHandler);
-            IntMarshaller.Encode(funcbytestream.Writer, 17, mConnectionHandler);
+            IntMarshaller.Encode(funcbytestream.Writer, (int)FunctionID.PRINTERSUSPENDCLIENT_RECONDITION_ACTION_LIST_CHANGED, mConnectionHandler);
             ReconditionActionListMarshaller.Encode(funcbytestream.Writer, reconditionActions, mConnectionHandler, mBrokers);
             ByteStream funcreplyData = mConnectionHandler.Send(funcbytestream, true);
             mConnectionHandler.Free(funcreplyData);

@@ -70,7 +70,7 @@ namespace Ixvera.IFace.PrintI
             IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
             ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
             // Set function ids continue after Printer's; each id must match the stub side.
-            IntMarshaller.Encode(msg.Writer, 30, mConnectionHandler); /// function id of Set::_Release()
+            IntMarshaller.Encode(msg.Writer, (int)FunctionID.SET__REMOVE_REF, mConnectionHandler);
             IntMarshaller.Encode(msg.Writer, mReferenceCount, mConnectionHandler);
                 var res = mConnectionHandler.Send(msg,true);
                 mConnectionHandler.Free(res);
@@ -100,7 +100,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 31, mConnectionHandler); /// function id of Set::UpdateSettings()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.SET_UPDATE_SETTINGS, mConnectionHandler);
                 SetAttributesMarshaller.Encode(msg.Writer, attributes, mConnectionHandler, mBrokers);
             var res = mConnectionHandler.Send(msg, true);
             mConnectionHandler.Free(res);
@@ -115,7 +115,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 32, mConnectionHandler); /// function id of Set::ClearOutput()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.SET_CLEAR_OUTPUT, mConnectionHandler);
                 StringMarshaller.Encode(msg.Writer, location, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
             var res = mConnectionHandler.Send(msg, true);
@@ -135,7 +135,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 33, mConnectionHandler); /// function id of Set::OpenSheet()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.SET_OPEN_SHEET, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
                 SheetAttributesMarshaller.Encode(msg.Writer, attributes, mConnectionHandler, mBrokers);
                 MediaAttributesMarshaller.Encode(msg.Writer, media, mConnectionHandler, mBrokers);
@@ -165,7 +165,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 34, mConnectionHandler); /// function id of Set::Close()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.SET_CLOSE, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
                 // Delimiter and eject flag follow the monitor in this order; the stub must read
                 // them the same way.
@@ -188,7 +188,7 @@ namespace Ixvera.IFace.PrintI
             var msg = mConnectionHandler.Allocate(totalSize);
                 IntMarshaller.Encode(msg.Writer, StubId, mConnectionHandler);
                 ByteMarshaller.Encode(msg.Writer, mModuleId, mConnectionHandler);
-                IntMarshaller.Encode(msg.Writer, 35, mConnectionHandler); /// function id of Set::Cancel()
+                IntMarshaller.Encode(msg.Writer, (int)FunctionID.SET_CANCEL, mConnectionHandler);
                 ProgressMonitorMarshaller.Encode(msg.Writer, monitor, mConnectionHandler, mBrokers);
                 BoolMarshaller.Encode(msg.Writer, jobDeleted, mConnectionHandler);
             var res = mConnectionHandler.Send(msg, true);
