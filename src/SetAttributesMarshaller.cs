@@ -24,19 +24,19 @@ using Ixvera.IFace.Enginesettings;
       // For example, SetSize = 5 adds 1 + IntMarshaller.SizeOf(5), while a null SetSize adds just
       // 1. The 1 matches BinaryWriter.Write(bool), which always writes one byte.
       return 0 +
-        /*nullable*/ 1 + (!value.SetSize.HasValue ? 0 : IntMarshaller.SizeOf((value.SetSize).Value)) +
+        /*nullable*/ 1 + (!value.SetSize.HasValue ? 0 : IntMarshaller.SizeOf(value.SetSize.Value)) +
         BoolMarshaller.SizeOf(value.FirstSetOfCopySet) +
         SheetPairMarshaller.SizeOf(value.SizeOfFirstSheet) +
         StringMarshaller.SizeOf(value.OutputLocation) +
         BoolMarshaller.SizeOf(value.OffsetStacking) +
         BoolMarshaller.SizeOf(value.StartOnNewStack) +
         StaplePostitionMarshaller.SizeOf(value.StaplePosition) +
-        /*nullable*/ 1 + (!value.Folding.HasValue ? 0 : FoldingMarshaller.SizeOf((value.Folding).Value)) +
+        /*nullable*/ 1 + (!value.Folding.HasValue ? 0 : FoldingMarshaller.SizeOf(value.Folding.Value)) +
         MultiFoldingMarshaller.SizeOf(value.MultiFolding) +
         TrimmingMarshaller.SizeOf(value.Trimming) +
-        /*nullable*/ 1 + (!value.TrimmingAdjustX.HasValue ? 0 : IntMarshaller.SizeOf((value.TrimmingAdjustX).Value)) +
-        /*nullable*/ 1 + (!value.TrimmingAdjustZ.HasValue ? 0 : IntMarshaller.SizeOf((value.TrimmingAdjustZ).Value)) +
-        /*nullable*/ 1 + (!value.ExpectedHeight.HasValue ? 0 : IntMarshaller.SizeOf((value.ExpectedHeight).Value)) +
+        /*nullable*/ 1 + (!value.TrimmingAdjustX.HasValue ? 0 : IntMarshaller.SizeOf(value.TrimmingAdjustX.Value)) +
+        /*nullable*/ 1 + (!value.TrimmingAdjustZ.HasValue ? 0 : IntMarshaller.SizeOf(value.TrimmingAdjustZ.Value)) +
+        /*nullable*/ 1 + (!value.ExpectedHeight.HasValue ? 0 : IntMarshaller.SizeOf(value.ExpectedHeight.Value)) +
         BoolMarshaller.SizeOf(value.PerfectBinding) +
         /*nullable*/ 1 + (value.PerfectBindingCoverMedia != null ? MediaAttributesMarshaller.SizeOf(value.PerfectBindingCoverMedia) : 0) +
         /*nullable*/ 1 + (value.MediaSizeOfFirstPerfectBinderBodySheet != null ? SheetPairMarshaller.SizeOf(value.MediaSizeOfFirstPerfectBinderBodySheet) : 0) +
@@ -50,7 +50,7 @@ using Ixvera.IFace.Enginesettings;
         MediaListMarshaller.SizeOf(value.MediaForecast) +
         MediaIdListMarshaller.SizeOf(value.MediaForecastIds) +
         BoolMarshaller.SizeOf(value.SaddlePress) +
-        /*nullable*/ 1 + (!value.SaddlePressAdjustment.HasValue ? 0 : IntMarshaller.SizeOf((value.SaddlePressAdjustment).Value)) +
+        /*nullable*/ 1 + (!value.SaddlePressAdjustment.HasValue ? 0 : IntMarshaller.SizeOf(value.SaddlePressAdjustment.Value)) +
         InputTypeMarshaller.SizeOf(value.InputType) +
         BoolMarshaller.SizeOf(value.DisableTonerReduction) +
         BoolMarshaller.SizeOf(value.DisableInkVolumeCurves) +
@@ -59,9 +59,9 @@ using Ixvera.IFace.Enginesettings;
         BoolMarshaller.SizeOf(value.DisableMediaAdjustmentCurves) +
         BoolMarshaller.SizeOf(value.AlternateTotalCoverageLimitation) +
         VolumeToGroupTableMarshaller.SizeOf(value.VolumeToGroupTable) +
-        /*nullable*/ 1 + (!value.PrintSharpness.HasValue ? 0 : PrintSharpnessMarshaller.SizeOf((value.PrintSharpness).Value)) +
-        /*nullable*/ 1 + (!value.SmoothingTargetText.HasValue ? 0 : SmoothingTargetMarshaller.SizeOf((value.SmoothingTargetText).Value)) +
-        /*nullable*/ 1 + (!value.SmoothingTargetGraphics.HasValue ? 0 : SmoothingTargetMarshaller.SizeOf((value.SmoothingTargetGraphics).Value)) +
+        /*nullable*/ 1 + (!value.PrintSharpness.HasValue ? 0 : PrintSharpnessMarshaller.SizeOf(value.PrintSharpness.Value)) +
+        /*nullable*/ 1 + (!value.SmoothingTargetText.HasValue ? 0 : SmoothingTargetMarshaller.SizeOf(value.SmoothingTargetText.Value)) +
+        /*nullable*/ 1 + (!value.SmoothingTargetGraphics.HasValue ? 0 : SmoothingTargetMarshaller.SizeOf(value.SmoothingTargetGraphics.Value)) +
         BoolMarshaller.SizeOf(value.FirstSetOfJob) +
         StringMarshaller.SizeOf(value.FileName) +
         IntMarshaller.SizeOf(value.JobId) +
@@ -80,10 +80,10 @@ using Ixvera.IFace.Enginesettings;
         // Optional fields are written as a raw BinaryWriter bool flag and then the payload only if
         // the flag is true. Decode reads this flag with BinaryReader.ReadBoolean, so the flag must
         // stay a raw Write and not go through BoolMarshaller.
-        int? local = item.SetSize;
-        toSend.Write(local.HasValue);
-        if (local.HasValue) {
-          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, local.Value, ch);
+        int? setSize = item.SetSize;
+        toSend.Write(setSize.HasValue);
+        if (setSize.HasValue) {
+          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, setSize.Value, ch);
         }
       }
       Ixvera.Proglibs.Ipc2.BoolMarshaller.Encode(toSend, item.FirstSetOfCopySet, ch);
@@ -97,33 +97,33 @@ using Ixvera.IFace.Enginesettings;
       Ixvera.Proglibs.Ipc2.BoolMarshaller.Encode(toSend, item.StartOnNewStack, ch);
       StaplePostitionMarshaller.Encode(toSend, item.StaplePosition, ch);
       {
-        Folding? local_0 = item.Folding;
-        toSend.Write(local_0.HasValue);
-        if (local_0.HasValue) {
-          FoldingMarshaller.Encode(toSend, local_0.Value, ch);
+        Folding? folding = item.Folding;
+        toSend.Write(folding.HasValue);
+        if (folding.HasValue) {
+          FoldingMarshaller.Encode(toSend, folding.Value, ch);
         }
       }
       MultiFoldingMarshaller.Encode(toSend, item.MultiFolding, ch);
       TrimmingMarshaller.Encode(toSend, item.Trimming, ch);
       {
-        int? local_1 = item.TrimmingAdjustX;
-        toSend.Write(local_1.HasValue);
-        if (local_1.HasValue) {
-          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, local_1.Value, ch);
+        int? trimmingAdjustX = item.TrimmingAdjustX;
+        toSend.Write(trimmingAdjustX.HasValue);
+        if (trimmingAdjustX.HasValue) {
+          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, trimmingAdjustX.Value, ch);
         }
       }
       {
-        int? local_2 = item.TrimmingAdjustZ;
-        toSend.Write(local_2.HasValue);
-        if (local_2.HasValue) {
-          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, local_2.Value, ch);
+        int? trimmingAdjustZ = item.TrimmingAdjustZ;
+        toSend.Write(trimmingAdjustZ.HasValue);
+        if (trimmingAdjustZ.HasValue) {
+          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, trimmingAdjustZ.Value, ch);
         }
       }
       {
-        int? local_3 = item.ExpectedHeight;
-        toSend.Write(local_3.HasValue);
-        if (local_3.HasValue) {
-          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, local_3.Value, ch);
+        int? expectedHeight = item.ExpectedHeight;
+        toSend.Write(expectedHeight.HasValue);
+        if (expectedHeight.HasValue) {
+          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, expectedHeight.Value, ch);
         }
       }
       Ixvera.Proglibs.Ipc2.BoolMarshaller.Encode(toSend, item.PerfectBinding, ch);
@@ -162,10 +162,10 @@ using Ixvera.IFace.Enginesettings;
       MediaIdListMarshaller.Encode(toSend, MediaForecastIds, ch, brokers);
       Ixvera.Proglibs.Ipc2.BoolMarshaller.Encode(toSend, item.SaddlePress, ch);
       {
-        int? local_18 = item.SaddlePressAdjustment;
-        toSend.Write(local_18.HasValue);
-        if (local_18.HasValue) {
-          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, local_18.Value, ch);
+        int? saddlePressAdjustment = item.SaddlePressAdjustment;
+        toSend.Write(saddlePressAdjustment.HasValue);
+        if (saddlePressAdjustment.HasValue) {
+          Ixvera.Proglibs.Ipc2.IntMarshaller.Encode(toSend, saddlePressAdjustment.Value, ch);
         }
       }
       InputTypeMarshaller.Encode(toSend, item.InputType, ch);
@@ -177,24 +177,24 @@ using Ixvera.IFace.Enginesettings;
       Ixvera.Proglibs.Ipc2.BoolMarshaller.Encode(toSend, item.AlternateTotalCoverageLimitation, ch);
       VolumeToGroupTableMarshaller.Encode(toSend, item.VolumeToGroupTable, ch);
       {
-        PrintSharpness? local_25 = item.PrintSharpness;
-        toSend.Write(local_25.HasValue);
-        if (local_25.HasValue) {
-          PrintSharpnessMarshaller.Encode(toSend, local_25.Value, ch);
+        PrintSharpness? printSharpness = item.PrintSharpness;
+        toSend.Write(printSharpness.HasValue);
+        if (printSharpness.HasValue) {
+          PrintSharpnessMarshaller.Encode(toSend, printSharpness.Value, ch);
         }
       }
       {
-        SmoothingTarget? local_26 = item.SmoothingTargetText;
-        toSend.Write(local_26.HasValue);
-        if (local_26.HasValue) {
-          SmoothingTargetMarshaller.Encode(toSend, local_26.Value, ch);
+        SmoothingTarget? smoothingTargetText = item.SmoothingTargetText;
+        toSend.Write(smoothingTargetText.HasValue);
+        if (smoothingTargetText.HasValue) {
+          SmoothingTargetMarshaller.Encode(toSend, smoothingTargetText.Value, ch);
         }
       }
       {
-        SmoothingTarget? local_27 = item.SmoothingTargetGraphics;
-        toSend.Write(local_27.HasValue);
-        if (local_27.HasValue) {
-          SmoothingTargetMarshaller.Encode(toSend, local_27.Value, ch);
+        SmoothingTarget? smoothingTargetGraphics = item.SmoothingTargetGraphics;
+        toSend.Write(smoothingTargetGraphics.HasValue);
+        if (smoothingTargetGraphics.HasValue) {
+          SmoothingTargetMarshaller.Encode(toSend, smoothingTargetGraphics.Value, ch);
         }
       }
       Ixvera.Proglibs.Ipc2.BoolMarshaller.Encode(toSend, item.FirstSetOfJob, ch);
@@ -230,9 +230,8 @@ using Ixvera.IFace.Enginesettings;
       {
         // BinaryReader.ReadBoolean treats any nonzero byte as true. The payload is read only when
         // the flag is set, which keeps later fields aligned.
-        bool loc = data.ReadBoolean();
-        if (loc) {
-          target.SetSize = new int?(Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.SetSize = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
         }
       }
       target.FirstSetOfCopySet = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(data, ch);
@@ -243,41 +242,35 @@ using Ixvera.IFace.Enginesettings;
       target.StartOnNewStack = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(data, ch);
       target.StaplePosition = StaplePostitionMarshaller.Decode(data, ch);
       {
-        bool loc_0 = data.ReadBoolean();
-        if (loc_0) {
-          target.Folding = new Folding?(FoldingMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.Folding = FoldingMarshaller.Decode(data, ch);
         }
       }
       target.MultiFolding = MultiFoldingMarshaller.Decode(data, ch);
       target.Trimming = TrimmingMarshaller.Decode(data, ch);
       {
-        bool loc_1 = data.ReadBoolean();
-        if (loc_1) {
-          target.TrimmingAdjustX = new int?(Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.TrimmingAdjustX = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
         }
       }
       {
-        bool loc_2 = data.ReadBoolean();
-        if (loc_2) {
-          target.TrimmingAdjustZ = new int?(Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.TrimmingAdjustZ = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
         }
       }
       {
-        bool loc_3 = data.ReadBoolean();
-        if (loc_3) {
-          target.ExpectedHeight = new int?(Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.ExpectedHeight = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
         }
       }
       target.PerfectBinding = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(data, ch);
       {
-        bool loc_4 = data.ReadBoolean();
-        if (loc_4) {
+        if (data.ReadBoolean()) {
           target.PerfectBindingCoverMedia = MediaAttributesMarshaller.Decode(data, ch, brokers);
         }
       }
       {
-        bool loc_5 = data.ReadBoolean();
-        if (loc_5) {
+        if (data.ReadBoolean()) {
           target.MediaSizeOfFirstPerfectBinderBodySheet = SheetPairMarshaller.Decode(data, ch, brokers);
         }
       }
@@ -292,9 +285,8 @@ using Ixvera.IFace.Enginesettings;
       target.MediaForecastIds = MediaIdListMarshaller.Decode(data, ch, brokers);
       target.SaddlePress = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(data, ch);
       {
-        bool loc_6 = data.ReadBoolean();
-        if (loc_6) {
-          target.SaddlePressAdjustment = new int?(Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.SaddlePressAdjustment = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
         }
       }
       target.InputType = InputTypeMarshaller.Decode(data, ch);
@@ -306,21 +298,18 @@ using Ixvera.IFace.Enginesettings;
       target.AlternateTotalCoverageLimitation = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(data, ch);
       target.VolumeToGroupTable = VolumeToGroupTableMarshaller.Decode(data, ch);
       {
-        bool loc_7 = data.ReadBoolean();
-        if (loc_7) {
-          target.PrintSharpness = new PrintSharpness?(PrintSharpnessMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.PrintSharpness = PrintSharpnessMarshaller.Decode(data, ch);
         }
       }
       {
-        bool loc_8 = data.ReadBoolean();
-        if (loc_8) {
-          target.SmoothingTargetText = new SmoothingTarget?(SmoothingTargetMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.SmoothingTargetText = SmoothingTargetMarshaller.Decode(data, ch);
         }
       }
       {
-        bool loc_9 = data.ReadBoolean();
-        if (loc_9) {
-          target.SmoothingTargetGraphics = new SmoothingTarget?(SmoothingTargetMarshaller.Decode(data, ch));
+        if (data.ReadBoolean()) {
+          target.SmoothingTargetGraphics = SmoothingTargetMarshaller.Decode(data, ch);
         }
       }
       target.FirstSetOfJob = Ixvera.Proglibs.Ipc2.BoolMarshaller.Decode(data, ch);
@@ -330,8 +319,7 @@ using Ixvera.IFace.Enginesettings;
       target.ResolutionXOfFirstSheet = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
       target.ResolutionZOfFirstSheet = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
       {
-        bool loc_10 = data.ReadBoolean();
-        if (loc_10) {
+        if (data.ReadBoolean()) {
           // This needs the same broker cast as Encode and fails the same way, but only for
           // messages whose flag is set.
           target.EngineJobParameters = Ixvera.IFace.Enginesettings.EngineJobParametersMarshaller.Decode(data, ch, (Ixvera.IFace.Enginesettings.IInterfaceBrokers)brokers);
