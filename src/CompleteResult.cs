@@ -34,10 +34,9 @@ namespace Ixvera.IFace.PrintI
             if (orig.Consumables != null)
             {
                 Consumables = new List<ConsumableEntry>(orig.Consumables.Count);
-                foreach (var elmntOptList in orig.Consumables)
+                foreach (var entry in orig.Consumables)
                 {
-                    var elmntOpt = new ConsumableEntry(elmntOptList);
-                    Consumables.Add(elmntOpt);
+                    Consumables.Add(new ConsumableEntry(entry));
                 }
             }
         }

@@ -27,7 +27,7 @@ namespace Ixvera.IFace.PrintI
       }
       else
       {
-        IStub lStub = ch.GetOrCreateStub( printDeviceClient, typeof(IPrintDeviceClient), ( a, b, c ) => brokers.PrintI.MakePrintDeviceClientStub( a, b, c, brokers, printDeviceClient ) );
+        IStub lStub = ch.GetOrCreateStub( printDeviceClient, typeof(IPrintDeviceClient), ( key, id, handler ) => brokers.PrintI.MakePrintDeviceClientStub( key, id, handler, brokers, printDeviceClient ) );
         toSend.Write( lStub.Id );
       }
     }
@@ -39,7 +39,7 @@ namespace Ixvera.IFace.PrintI
       int lStubId = data.ReadInt32();
       if ( ch.IsServer )
       {
-        lobjObject = ch.GetOrCreateProxy( lStubId, ( a, b ) => brokers.PrintI.MakePrintDeviceClientProxy( a, b, brokers ) ) as IPrintDeviceClient;
+        lobjObject = ch.GetOrCreateProxy( lStubId, ( stubId, handler ) => brokers.PrintI.MakePrintDeviceClientProxy( stubId, handler, brokers ) ) as IPrintDeviceClient;
       }
       else
       {

@@ -29,7 +29,7 @@ namespace Ixvera.IFace.PrintI
       else
       {
         IStub lStub = ch.GetOrCreateStub( printDevice, typeof(IPrintDevice),
-                                                           ( a, b, c ) => brokers.PrintI.MakePrintDeviceStub( a, b, c, brokers, printDevice ) );
+                                                           ( key, id, handler ) => brokers.PrintI.MakePrintDeviceStub( key, id, handler, brokers, printDevice ) );
         toSend.Write( lStub.Id );
       }
     }
@@ -41,7 +41,7 @@ namespace Ixvera.IFace.PrintI
       int lStubId = data.ReadInt32();
       if ( !ch.IsServer )
       {
-        lobjObject = ch.GetOrCreateProxy( lStubId, ( a, b ) => brokers.PrintI.MakePrintDeviceProxy( a, b, brokers ) ) as IPrintDevice;
+        lobjObject = ch.GetOrCreateProxy( lStubId, ( stubId, handler ) => brokers.PrintI.MakePrintDeviceProxy( stubId, handler, brokers ) ) as IPrintDevice;
       }
       else
       {

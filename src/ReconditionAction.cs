@@ -26,8 +26,7 @@ namespace Ixvera.IFace.PrintI {
       if(orig.SheetsToRemoveFromLocations != null) {
         SheetsToRemoveFromLocations = new List<SheetsToRemoveFromLocation>(orig.SheetsToRemoveFromLocations.Count);
         foreach(var entry in orig.SheetsToRemoveFromLocations) {
-          var SheetsToRemoveFromLocations_ = new SheetsToRemoveFromLocation(entry);
-          SheetsToRemoveFromLocations.Add(SheetsToRemoveFromLocations_);
+          SheetsToRemoveFromLocations.Add(new SheetsToRemoveFromLocation(entry));
         }
       }
     }

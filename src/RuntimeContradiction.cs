@@ -50,8 +50,8 @@ namespace Ixvera.IFace.PrintI {
       TrayId = orig.TrayId;
       OutputLocation = orig.OutputLocation;
       Finisher = orig.Finisher;
-      var Media_ = orig.Media;
-      Media = Media_ == null ? null : new MediaInfo(Media_);
+      var media = orig.Media;
+      Media = media == null ? null : new MediaInfo(media);
       Direction = orig.Direction;
       Consumable = orig.Consumable;
     }

@@ -23,40 +23,39 @@ namespace Ixvera.IFace.PrintI {
     /// </summary>
     public static void Encode( System.IO.BinaryWriter toSend, RuntimeContradiction item, Ixvera.Proglibs.Ipc2.ConnectionHandler ch, IInterfaceBrokers brokers) {
       RuntimeContradictionTypeMarshaller.Encode( toSend, item.RuntimeContradiction_, ch);
-      // This local shadows the property name; it holds the presence flag, not the container.
-      bool Container = (item.Container != null);
-      toSend.Write( Container);
-      if (Container) {
+      bool hasContainer = (item.Container != null);
+      toSend.Write( hasContainer);
+      if (hasContainer) {
         WasteContainerMarshaller.Encode( toSend, item.Container.Value, ch);
       }
-      bool TrayId = (item.TrayId != null);
-      toSend.Write( TrayId);
-      if (TrayId) {
+      bool hasTrayId = (item.TrayId != null);
+      toSend.Write( hasTrayId);
+      if (hasTrayId) {
         Ixvera.Proglibs.Ipc2.IntMarshaller.Encode( toSend, item.TrayId.Value, ch);
       }
-      bool OutputLocation = (item.OutputLocation != null);
-      toSend.Write( OutputLocation);
-      if (OutputLocation) {
+      bool hasOutputLocation = (item.OutputLocation != null);
+      toSend.Write( hasOutputLocation);
+      if (hasOutputLocation) {
         Ixvera.Proglibs.Ipc2.StringMarshaller.Encode( toSend, item.OutputLocation, ch);
       }
-      bool Finisher = (item.Finisher != null);
-      toSend.Write( Finisher);
-      if (Finisher) {
+      bool hasFinisher = (item.Finisher != null);
+      toSend.Write( hasFinisher);
+      if (hasFinisher) {
         Ixvera.Proglibs.Ipc2.StringMarshaller.Encode( toSend, item.Finisher, ch);
       }
-      bool Media = (item.Media != null);
-      toSend.Write( Media);
-      if (Media) {
+      bool hasMedia = (item.Media != null);
+      toSend.Write( hasMedia);
+      if (hasMedia) {
         MediaInfoMarshaller.Encode( toSend, item.Media, ch, brokers);
       }
-      bool Direction = (item.Direction != null);
-      toSend.Write( Direction);
-      if (Direction) {
+      bool hasDirection = (item.Direction != null);
+      toSend.Write( hasDirection);
+      if (hasDirection) {
         FeedDirectionMarshaller.Encode( toSend, item.Direction.Value, ch);
       }
-      bool Consumable = (item.Consumable != null);
-      toSend.Write( Consumable);
-      if (Consumable) {
+      bool hasConsumable = (item.Consumable != null);
+      toSend.Write( hasConsumable);
+      if (hasConsumable) {
         ConsumableMarshaller.Encode( toSend, item.Consumable.Value, ch);
       }
     }
@@ -68,32 +67,32 @@ namespace Ixvera.IFace.PrintI {
     public static RuntimeContradiction Decode(System.IO.BinaryReader data, Ixvera.Proglibs.Ipc2.ConnectionHandler ch, IInterfaceBrokers brokers) {
       var result = new RuntimeContradiction();
       result.RuntimeContradiction_ = RuntimeContradictionTypeMarshaller.Decode(data, ch);
-      bool Container = data.ReadBoolean();
-      if(Container) {
+      bool hasContainer = data.ReadBoolean();
+      if(hasContainer) {
         result.Container = WasteContainerMarshaller.Decode(data, ch);
       }
-      bool TrayId = data.ReadBoolean();
-      if(TrayId) {
+      bool hasTrayId = data.ReadBoolean();
+      if(hasTrayId) {
         result.TrayId = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
       }
-      bool OutputLocation = data.ReadBoolean();
-      if(OutputLocation) {
+      bool hasOutputLocation = data.ReadBoolean();
+      if(hasOutputLocation) {
         result.OutputLocation = Ixvera.Proglibs.Ipc2.StringMarshaller.Decode(data, ch);
       }
-      bool Finisher = data.ReadBoolean();
-      if(Finisher) {
+      bool hasFinisher = data.ReadBoolean();
+      if(hasFinisher) {
         result.Finisher = Ixvera.Proglibs.Ipc2.StringMarshaller.Decode(data, ch);
       }
-      bool Media = data.ReadBoolean();
-      if(Media) {
+      bool hasMedia = data.ReadBoolean();
+      if(hasMedia) {
         result.Media = MediaInfoMarshaller.Decode(data, ch, brokers);
       }
-      bool Direction = data.ReadBoolean();
-      if(Direction) {
+      bool hasDirection = data.ReadBoolean();
+      if(hasDirection) {
         result.Direction = FeedDirectionMarshaller.Decode(data, ch);
       }
-      bool Consumable = data.ReadBoolean();
-      if(Consumable) {
+      bool hasConsumable = data.ReadBoolean();
+      if(hasConsumable) {
         result.Consumable = ConsumableMarshaller.Decode(data, ch);
       }
       return result;

@@ -73,13 +73,13 @@ namespace Ixvera.IFace.PrintI {
             // ** Stub method: clear_output ***
             case FunctionID.SET_CLEAR_OUTPUT:
             {
-               System.String out_port = StringMarshaller.Decode(data.Reader, ch);
+               System.String location = StringMarshaller.Decode(data.Reader, ch);
 
                // The monitor comes out of this as a proxy back to the client.
                IProgressMonitor monitor = ProgressMonitorMarshaller.Decode(data.Reader, ch, mBrokers);
 
                ch.Free(data);
-               Instance.ClearOutput(out_port, monitor);
+               Instance.ClearOutput(location, monitor);
 
                System.Int32 replySize = 0;
                reply = ch.Allocate(replySize);
@@ -131,10 +131,10 @@ namespace Ixvera.IFace.PrintI {
             {
                IProgressMonitor monitor = ProgressMonitorMarshaller.Decode(data.Reader, ch, mBrokers);
 
-               System.Boolean remove_all = BoolMarshaller.Decode(data.Reader, ch);
+               System.Boolean jobDeleted = BoolMarshaller.Decode(data.Reader, ch);
 
                ch.Free(data);
-               Instance.Cancel(monitor, remove_all);
+               Instance.Cancel(monitor, jobDeleted);
 
                System.Int32 replySize = 0;
                reply = ch.Allocate(replySize);
