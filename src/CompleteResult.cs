@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Ixvera.Proglibs.Ipc2;
 using System.Text;
 
 namespace Ixvera.IFace.PrintI
@@ -79,7 +77,10 @@ namespace Ixvera.IFace.PrintI
                 ret &= lhs.Consumables.Count == rhs.Consumables.Count;
                 // Compares entries in order with ConsumableEntry ==, stopping at the first
                 // mismatch; counts were already checked equal.
-                for (var i = 0; ret && i < lhs.Consumables.Count; ret &= lhs.Consumables[i] == rhs.Consumables[i], ++i){}
+                for (var i = 0; ret && i < lhs.Consumables.Count; ++i)
+                {
+                    ret &= lhs.Consumables[i] == rhs.Consumables[i];
+                }
             }
             return ret;
         }

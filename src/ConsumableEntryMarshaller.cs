@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Ixvera.Proglibs.Ipc2;
 using Ixvera.Proglibs.Dus;

@@ -3,7 +3,6 @@ namespace Ixvera.IFace.PrintI
     using System;
     
     using Ixvera.Proglibs.Ipc2;
-    using Ixvera.Proglibs.Dus;
     
     /// <summary>
     /// Amount split into an optional Upper int and a required Lower int. How the two combine into a

@@ -1,7 +1,6 @@
 /**
  * Generated file; do not edit!
  */
-using Ixvera.IFace.PrintI;
 
 namespace Ixvera.IFace.PrintI
 {

@@ -5,7 +5,6 @@
 
 using System.Text;
 
-using Ixvera.Proglibs.Ipc2;
 
 using Ixvera.Proglibs.Dus;
 #endregion

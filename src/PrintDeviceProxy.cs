@@ -85,9 +85,8 @@ namespace Ixvera.IFace.PrintI
 
       ByteStream dataReceived = mConnectionHandler.Send(toSend, true);
 
-      IPrinter funcReturnValueThis = null;
       Dus.Assert( dataReceived != null, "The connection was lost unexpectedly during method call but 'PrintDevice.RegisterClient' has a return value or out params!" );
-      funcReturnValueThis = PrinterMarshaller.Decode( dataReceived.Reader, mConnectionHandler, mBrokers);
+      IPrinter funcReturnValueThis = PrinterMarshaller.Decode( dataReceived.Reader, mConnectionHandler, mBrokers);
 
       mConnectionHandler.Free(dataReceived);
 

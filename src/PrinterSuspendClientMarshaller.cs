@@ -3,7 +3,6 @@ namespace Ixvera.IFace.PrintI
     using System.IO;
     
     using Ixvera.Proglibs.Ipc2;
-    using Ixvera.Proglibs.Dus;
 
 
     /// <summary> Marshaller for IPrinterSuspendClient interface. </summary>

@@ -4,7 +4,6 @@ namespace Ixvera.IFace.PrintI
     using  System.Collections.Generic;    
     
     using Ixvera.Proglibs.Ipc2;
-    using Ixvera.Proglibs.Dus;
 
 
 

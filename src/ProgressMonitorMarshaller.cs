@@ -1,8 +1,6 @@
 // This file has been auto generated from the source: IFInfo.xml.
 namespace Ixvera.IFace.PrintI {
-   using System;
    using System.IO;
-   using Ixvera.Proglibs.Dus;
    using Ixvera.Proglibs.Ipc2;
    /// <summary>
    /// Moves an IProgressMonitor across the connection as a single 32-bit id, never as data. The

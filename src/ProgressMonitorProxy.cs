@@ -66,9 +66,7 @@ namespace Ixvera.IFace.PrintI {
 
       public void Completed(
          CompleteResult result) {
-         System.Int32 replySize = 0;
-
-         replySize = 9;
+         System.Int32 replySize = 9;
 
          replySize += CompleteResultMarshaller.SizeOf(result);
          ByteStream toSend = mConnectionHandler.Allocate(replySize);
@@ -92,9 +90,7 @@ namespace Ixvera.IFace.PrintI {
 
       public void Failed(
          FailedResult result) {
-         System.Int32 replySize = 0;
-
-         replySize = 9;
+         System.Int32 replySize = 9;
 
          replySize += FailedResultMarshaller.SizeOf(result);
          ByteStream toSend = mConnectionHandler.Allocate(replySize);
@@ -116,9 +112,7 @@ namespace Ixvera.IFace.PrintI {
 
       public void Ejected(
          CompleteResult result) {
-         System.Int32 replySize = 0;
-
-         replySize = 9;
+         System.Int32 replySize = 9;
 
          replySize += CompleteResultMarshaller.SizeOf(result);
          ByteStream toSend = mConnectionHandler.Allocate(replySize);

@@ -29,7 +29,7 @@ namespace Ixvera.IFace.PrintI {
 
       public ByteStream Receive(ByteStream data, ConnectionHandler ch) {
          ByteStream reply = null;
-         Byte moduleId = ByteMarshaller.Decode(data.Reader, ch);
+         ByteMarshaller.Decode(data.Reader, ch);
 
          System.Int32 methodId = IntMarshaller.Decode(data.Reader, ch);
          FunctionID functionId = (FunctionID) methodId;

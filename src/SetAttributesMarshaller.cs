@@ -73,7 +73,7 @@ using Ixvera.IFace.Enginesettings;
 
     /// <summary>
     /// Writes the fields in the wire order. The brokers argument is passed to nested marshallers
-    /// that take one, and for EngineJobParameters it is cast to another interface type.
+    /// that take one.
     /// </summary>
     public static void Encode(BinaryWriter toSend, SetAttributes item, ConnectionHandler ch, IInterfaceBrokers brokers) {
       {
@@ -209,12 +209,7 @@ using Ixvera.IFace.Enginesettings;
         Ixvera.IFace.Enginesettings.EngineJobParameters EngineJobParameters = item.EngineJobParameters;
         toSend.Write(EngineJobParameters != null);
         if (EngineJobParameters != null) {
-          // This cast is an explicit interface conversion. It throws InvalidCastException at run
-          // time if the brokers object does not also implement
-          // Ixvera.IFace.Enginesettings.IInterfaceBrokers. The cast is reached only when
-          // EngineJobParameters is non-null, so a missing implementation shows up only for
-          // messages that carry it.
-          Ixvera.IFace.Enginesettings.EngineJobParametersMarshaller.Encode(toSend, EngineJobParameters, ch, (Ixvera.IFace.Enginesettings.IInterfaceBrokers)brokers);
+          Ixvera.IFace.Enginesettings.EngineJobParametersMarshaller.Encode(toSend, EngineJobParameters, ch, brokers);
         }
       }
     }
@@ -320,9 +315,7 @@ using Ixvera.IFace.Enginesettings;
       target.ResolutionZOfFirstSheet = Ixvera.Proglibs.Ipc2.IntMarshaller.Decode(data, ch);
       {
         if (data.ReadBoolean()) {
-          // This needs the same broker cast as Encode and fails the same way, but only for
-          // messages whose flag is set.
-          target.EngineJobParameters = Ixvera.IFace.Enginesettings.EngineJobParametersMarshaller.Decode(data, ch, (Ixvera.IFace.Enginesettings.IInterfaceBrokers)brokers);
+          target.EngineJobParameters = Ixvera.IFace.Enginesettings.EngineJobParametersMarshaller.Decode(data, ch, brokers);
         }
       }
       return target;

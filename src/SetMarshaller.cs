@@ -1,4 +1,3 @@
-using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
 
 namespace Ixvera.IFace.PrintI

@@ -1,7 +1,6 @@
 using System; // for Exception in destructor
 using Ixvera.Proglibs.Dus;
 using Ixvera.Proglibs.Ipc2;
-using Thread = System.Threading.Thread;
 
 namespace Ixvera.IFace.PrintI
 {

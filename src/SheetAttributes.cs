@@ -1,13 +1,11 @@
 #region usings
 
-using System;
 
 using System.Collections.Generic;
 
 
 using System.Text;
 
-using Ixvera.Proglibs.Ipc2;
 
 using Ixvera.Proglibs.Dus;
 

@@ -127,14 +127,14 @@ namespace Ixvera.IFace.PrintI
       // Required field: there is no presence flag, so a null here cannot be represented on the
       // wire.
       Dus.Assert(f_MediaPrintMode != null, "Marshalling error: Non-optional element 'item.MediaPrintMode' in struct 'SheetAttributes' is null!", "DUS", "C:\\agent01\\_work\\5\\b\\Release_Win32\\interfaces\\InterMediates\\printi.ifcodegen\\generated\\cs2\\printi\\csharp2\\src\\SheetAttributesMarshaller.cs", 105);
-      PrintModeMarshaller.Encode(toSend, f_MediaPrintMode, ch, (Ixvera.IFace.Devicecontrol.IInterfaceBrokers)brokers);
+      PrintModeMarshaller.Encode(toSend, f_MediaPrintMode, ch, brokers);
       MediaTrayInfo f_QaMediaInfo = item.QaMediaInfo;
       // A reference-type optional field uses a null check as its presence flag, where the
       // value-type fields use HasValue.
       toSend.Write(f_QaMediaInfo != null);
       if (f_QaMediaInfo != null)
       {
-        MediaTrayInfoMarshaller.Encode(toSend, f_QaMediaInfo, ch, (Ixvera.IFace.Devicecontrol.IInterfaceBrokers)brokers);
+        MediaTrayInfoMarshaller.Encode(toSend, f_QaMediaInfo, ch, brokers);
       }
     }
 
@@ -149,7 +149,7 @@ namespace Ixvera.IFace.PrintI
         InputTrays = InputTraysMarshaller.Decode(data, ch, brokers),
         Folding = FoldingMarshaller.Decode(data, ch),
         PunchCount = PunchMarshaller.Decode(data, ch),
-        PunchPosition = data.ReadBoolean() ? (Position?)PositionMarshaller.Decode(data, ch) : null,
+        PunchPosition = data.ReadBoolean() ? PositionMarshaller.Decode(data, ch) : null,
         Crease = BoolMarshaller.Decode(data, ch),
         Plexity = PlexityMarshaller.Decode(data, ch),
         MediaCycleIndex = IntMarshaller.Decode(data, ch),
@@ -158,16 +158,16 @@ namespace Ixvera.IFace.PrintI
         OutputDeposition = DepositionMarshaller.Decode(data, ch),
         OutputJogPosition = JogPositionMarshaller.Decode(data, ch),
         PostFuse = FuseMarshaller.Decode(data, ch),
-        LightOutput = data.ReadBoolean() ? (int?)IntMarshaller.Decode(data, ch) : null,
-        VBias = data.ReadBoolean() ? (int?)IntMarshaller.Decode(data, ch) : null,
+        LightOutput = data.ReadBoolean() ? IntMarshaller.Decode(data, ch) : null,
+        VBias = data.ReadBoolean() ? IntMarshaller.Decode(data, ch) : null,
         FramingLight = BoolMarshaller.Decode(data, ch),
         SpecialSheet = SpecialsheetMarshaller.Decode(data, ch),
-        MaximumWeightForecast = data.ReadBoolean() ? (int?)IntMarshaller.Decode(data, ch) : null,
-        IgnoreMediaDependentRegistration = data.ReadBoolean() ? (bool?)BoolMarshaller.Decode(data, ch) : null,
-        MediaId = data.ReadBoolean() ? (int?)IntMarshaller.Decode(data, ch) : null,
+        MaximumWeightForecast = data.ReadBoolean() ? IntMarshaller.Decode(data, ch) : null,
+        IgnoreMediaDependentRegistration = data.ReadBoolean() ? BoolMarshaller.Decode(data, ch) : null,
+        MediaId = data.ReadBoolean() ? IntMarshaller.Decode(data, ch) : null,
         EngineRecoveryAllowed = EngineRecoveryAllowedTypeMarshaller.Decode(data, ch),
-        MediaPrintMode = PrintModeMarshaller.Decode(data, ch, (Ixvera.IFace.Devicecontrol.IInterfaceBrokers)brokers),
-        QaMediaInfo = data.ReadBoolean() ? MediaTrayInfoMarshaller.Decode(data, ch, (Ixvera.IFace.Devicecontrol.IInterfaceBrokers)brokers) : null,
+        MediaPrintMode = PrintModeMarshaller.Decode(data, ch, brokers),
+        QaMediaInfo = data.ReadBoolean() ? MediaTrayInfoMarshaller.Decode(data, ch, brokers) : null,
       };
     }
   }

@@ -1,8 +1,6 @@
 // This file has been auto generated from the source: IFInfo.xml.
 namespace Ixvera.IFace.PrintI {
-   using System;
    using System.IO;
-   using Ixvera.Proglibs.Dus;
    using Ixvera.Proglibs.Ipc2;
    /// <summary>
    /// Same scheme as SetMarshaller: sheets live on the server and cross the connection as ids.

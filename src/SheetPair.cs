@@ -3,7 +3,6 @@ namespace Ixvera.IFace.PrintI
     using System;
     
     using Ixvera.Proglibs.Ipc2;
-    using Ixvera.Proglibs.Dus;
     
     /// <summary>
     /// Integer sheet coordinate pair whose components are named X and Z.

@@ -64,10 +64,8 @@ namespace Ixvera.IFace.PrintI {
 
       public void AddFrontSide(
          PageAttributes attributes) {
-         System.Int32 replySize = 0;
-
          // The 9 header bytes come before the page attributes.
-         replySize = 9;
+         System.Int32 replySize = 9;
 
          replySize += PageAttributesMarshaller.SizeOf(attributes);
          ByteStream toSend = mConnectionHandler.Allocate(replySize);
@@ -89,9 +87,7 @@ namespace Ixvera.IFace.PrintI {
 
       public void AddBackSide(
          PageAttributes attributes) {
-         System.Int32 replySize = 0;
-
-         replySize = 9;
+         System.Int32 replySize = 9;
 
          replySize += PageAttributesMarshaller.SizeOf(attributes);
          ByteStream toSend = mConnectionHandler.Allocate(replySize);
@@ -112,9 +108,7 @@ namespace Ixvera.IFace.PrintI {
 
       public void Close(
          bool last) {
-         System.Int32 replySize = 0;
-
-         replySize = 9;
+         System.Int32 replySize = 9;
 
          // Header plus the encoded bool.
          replySize += BoolMarshaller.SizeOf(last);
